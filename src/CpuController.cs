@@ -23,8 +23,8 @@ public class CpuController : MonoBehaviour
     public Pentagram Obj;
 	public void DrawFroMdeck()
 	{
-		// The int Random.Range upper bound is exclusive, so the last card is never chosen.
-		int selector= Random.Range(0, gamedeck.Count -1);
+		// The int Random.Range upper bound is exclusive, so any card may be chosen.
+		int selector= Random.Range(0, gamedeck.Count);
 		CheckSpaceinHand();
 		if (!Full )
 		{

@@ -483,11 +483,11 @@ public class IAController : MonoBehaviour
                                 {
                                     if (Controlador.P2Board[j].o < 8)
                                     {
-                                        // Going past 12 sets n to the offset and raises o: n 11
-                                        // plus 3 gives n 3, octave up one, and o stops at 8.
+                                        // Going past 12 wraps n by twelve and raises o: n 11
+                                        // plus 3 gives n 2, octave up one, and o stops at 8.
                                         if (Controlador.P2Board[j].n + myinfo.INHAND.Scale >= 12)
                                         {
-                                            Controlador.P2Board[j].n = myinfo.INHAND.Scale;
+                                            Controlador.P2Board[j].n = Controlador.P2Board[j].n + myinfo.INHAND.Scale - 12;
                                             Controlador.P2Board[j].o++;
                                             Controlador.P2Board[j].N.text = Scaletake(Controlador.P2Board[j].n);
                                             Controlador.P2Board[j].O.text = Controlador.P2Board[j].o.ToString();
@@ -522,10 +522,10 @@ public class IAController : MonoBehaviour
                                     {
                                         if (Controlador.P2Board[j].n + myinfo.INHAND.Scale <= 0)
                                         {
-                                            // Going to 0 or below sets n to 13 plus the offset and
-                                            // lowers o: n 2 minus 3 gives n 10, octave down one,
-                                            // and o stops at 0.
-                                            Controlador.P2Board[j].n = 13 + myinfo.INHAND.Scale;
+                                            // Going to 0 or below wraps n by twelve and lowers o:
+                                            // n 2 minus 3 gives n 11, octave down one, and o stops
+                                            // at 0.
+                                            Controlador.P2Board[j].n = Controlador.P2Board[j].n + myinfo.INHAND.Scale + 12;
                                             Controlador.P2Board[j].o--;
                                             Controlador.P2Board[j].N.text = Scaletake(Controlador.P2Board[j].n);
                                             Controlador.P2Board[j].O.text = Controlador.P2Board[j].o.ToString();

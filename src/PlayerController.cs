@@ -108,9 +108,8 @@ public class PlayerController : MonoBehaviour
     public void Drawfromdeck()
     {
         CheckSpaceinHand();
-        // Both bounds skip cards: index 0 and the last index are never drawn. With four cards only
-        // indices 1 and 2 are possible.
-        int takecard = Random.Range(1, (gamedeck.Count) - 1);
+        // The upper bound is exclusive, so every card of the deck may be drawn.
+        int takecard = Random.Range(0, gamedeck.Count);
         if (!Full)
         {
             Card donat = gamedeck[takecard];

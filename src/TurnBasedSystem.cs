@@ -15,6 +15,7 @@ public class TurnBasedSystem : MonoBehaviour
     void Start()
     {
         StandPhase();
+        EndPhase();
     }
 
     private void StandPhase()
@@ -62,8 +63,8 @@ public class TurnBasedSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// StandPhase raises ActualPhase to 1, but the reset to 0 runs after it, so the next turn
-    /// begins in phase 0.
+    /// StandPhase raises ActualPhase to 1, then the reset to 0 and Drawphase start the next turn
+    /// in the draw phase, 1.
     /// </summary>
     public void EndPhase()
     {
@@ -80,6 +81,7 @@ public class TurnBasedSystem : MonoBehaviour
             StandPhase();
         }
         ActualPhase = 0;
+        Drawphase();
     }
 
     /// <summary>

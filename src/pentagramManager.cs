@@ -35,9 +35,8 @@ public class pentagramManager : MonoBehaviour
     }
     public void DrawPentagram()
     {
-        // The upper bound is exclusive and the lower is 1, so index 0 is never chosen; with three
-        // pentagrams only indices 1 and 2 can come up.
-        int takenote = Random.Range(1, Pentagrams.Count);
+        // The upper bound is exclusive, so any of the pentagrams may be chosen.
+        int takenote = Random.Range(0, Pentagrams.Count);
         pentagram = Pentagrams[takenote];
         for (int i = 0; i < notes.Count; i++)
         {

@@ -79,9 +79,8 @@ public class playerInfo : MonoBehaviour
 				CHECKspaceINhand();
 				if (!Full)
 				{
-					// The int Random.Range excludes its upper bound, so with Count-1 the last card
-					// of Deck is never picked; with one card left this still returns index 0.
-					int selector = Random.Range(0, Deck.Count-1);
+					// The int Random.Range excludes its upper bound, so any card of Deck may be picked.
+					int selector = Random.Range(0, Deck.Count);
 					Card takecard = Deck[selector];
 					Deck.Remove(Deck[selector]);
 					Hand.Add(takecard);
@@ -131,7 +130,7 @@ public class playerInfo : MonoBehaviour
 			CHECKspaceINhand();
 			if (!Full)
 			{
-				int selector = Random.Range(0, Deck.Count-1);
+				int selector = Random.Range(0, Deck.Count);
 				Card takecard = Deck[selector];
 				Deck.Remove(Deck[selector]);
 				Hand.Add(takecard);
@@ -160,7 +159,7 @@ public class playerInfo : MonoBehaviour
 			CHECKspaceINhand();
 			if (!Full)
 			{
-				int selector = Random.Range(0, Deck.Count-1);
+				int selector = Random.Range(0, Deck.Count);
 				Card takecard = Deck[selector];
 				Deck.Remove(Deck[selector]);
 
@@ -204,7 +203,7 @@ public class playerInfo : MonoBehaviour
 				CHECKspaceINhand();
 				if (!Full)
 				{
-					int selector = Random.Range(0, Deck.Count-1);
+					int selector = Random.Range(0, Deck.Count);
 					Card takecard = Deck[selector];
 					Deck.Remove(Deck[selector]);
 					Hand.Add(takecard);
@@ -232,7 +231,7 @@ public class playerInfo : MonoBehaviour
 			CHECKspaceINhand();
 			if (!Full)
 			{
-				int selector = Random.Range(0, Deck.Count-1);
+				int selector = Random.Range(0, Deck.Count);
 				Card takecard = Deck[selector];
 				Deck.Remove(Deck[selector]);
 				Hand.Add(takecard);
@@ -249,7 +248,7 @@ public class playerInfo : MonoBehaviour
 			CHECKspaceINhand();
 			if (!Full)
 			{
-				int selector = Random.Range(0, Deck.Count-1);
+				int selector = Random.Range(0, Deck.Count);
 				Card takecard = Deck[selector];
 				Deck.Remove(Deck[selector]);
 
@@ -379,9 +378,9 @@ public class playerInfo : MonoBehaviour
 						}
 						else if(  SpaceInBoard.o<8 &&  SpaceInBoard.n +   CardOnHand.Scale>=12)
 						{
-							// Past 12 the note is set to the card's own value and the octave goes
-							// up one; octave 8 is the highest that may not rise.
-							SpaceInBoard.n = CardOnHand.Scale;
+							// Past 12 the note wraps by twelve and the octave goes up one, e.g.
+							// 11 + 3 gives 2; octave 8 is the highest that may not rise.
+							SpaceInBoard.n += CardOnHand.Scale-12;
 							SpaceInBoard.o+=1;
 							SpaceInBoard.N.text =Scaletake(SpaceInBoard.n);
 							SpaceInBoard.O.text =  SpaceInBoard.o.ToString();
@@ -412,8 +411,8 @@ public class playerInfo : MonoBehaviour
 						else if(  SpaceInBoard.o> 0&&  SpaceInBoard.n +   CardOnHand.Scale<=0)
 						{
 							// Wraps below 1 into the octave beneath, e.g. n=2 and card -3 gives
-							// 13-3=10 with the octave lowered by one.
-							SpaceInBoard.n = 13+CardOnHand.Scale;
+							// 2-3+12=11 with the octave lowered by one.
+							SpaceInBoard.n += 12+CardOnHand.Scale;
 							SpaceInBoard.o-=1;
 							SpaceInBoard.N.text = Scaletake(SpaceInBoard.n);
 							SpaceInBoard.O.text =  SpaceInBoard.o.ToString();
