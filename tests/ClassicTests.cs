@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class ClassicTests
+{
+    static PlayerController Player { get { return Find<PlayerController>("Player"); } }
+    static pentagramManager Board { get { return Find<pentagramManager>("Game Manager"); } }
+
+    [Fact]
+    public void ClassicMatchPlaysToTwelveMatches()
+    {
+        Classic();
+        pentagramManager pm = Board;
+        CpuController cpu = Find<CpuController>("CPU");
+        Assert.Contains(pm.pentagram, pm.Pentagrams);
+        Assert.Equal(5, Player.TotalHand);
+        Host.Do("press EndTurn");
+        Host.Do("wait 6");
+        Assert.Equal(10, cpu.gamedeck.Count);
+        Assert.Equal(6 - cpu.TotalHand, pm.p2notes.Count(n => n.Scale != 0));
+        Assert.All(pm.p2notes.Where(n => n.Scale != 0), n => Assert.Equal(pm.notes[System.Array.IndexOf(pm.p2notes, n)].Scale, n.Scale));
+        Assert.True(Find<GameManager>("Game Manager").PlayerTurn);
+
+        Card last = pm.pentagram.NOTES[11];
+        Player.gamedeck = new List<Card> { last };
+        Host.Do("press Draw");
+        Assert.Equal(last, Player.HAND[5]);
+        for (int i = 0; i < 11; i++) pm.p1notes[i].Scale = pm.notes[i].Scale;
+        Host.Do("press Card6");
+        Host.Do("tap P12");
+        Assert.Equal(12, pm.p1Done);
+        Host.Do("wait 5");
+        Assert.Equal(0, Engine.scene);
+    }
+
+    [Fact]
+    public void PhaseButtonsStepTwoFullTurns()
+    {
+        Classic();
+        TurnBasedSystem turns = Find<TurnBasedSystem>("Phases");
+        Assert.Equal((1, 1, 1), (turns.actualTURN, turns.playerturn, turns.ActualPhase));
+        Host.Do("press PhaseDraw");
+        Assert.Equal(2, turns.ActualPhase);
+        Host.Do("press PhaseEnd");
+        Assert.Equal((2, 2, 1), (turns.actualTURN, turns.playerturn, turns.ActualPhase));
+        Host.Do("press PhaseDraw");
+        Host.Do("press PhaseEnd");
+        Assert.Equal((3, 1, 1), (turns.actualTURN, turns.playerturn, turns.ActualPhase));
+    }
+
+    [Fact]
+    public void TakenSpaceEffectCardAndSecondDrawAreRefused()
+    {
+        Classic();
+        pentagramManager pm = Board;
+        pm.p1notes[0].Scale = 5;
+        Host.Do("press Card" + (Player.HAND.FindIndex(c => c.Type == 'N') + 1));
+        Host.Do("tap P1");
+        Assert.Equal(5, pm.p1notes[0].Scale);
+        Assert.Equal(5, Player.TotalHand);
+        Player.gamedeck = new List<Card> { Host.Asset<Card>("+1") };
+        Host.Do("press Draw");
+        Host.Do("press Card6");
+        Host.Do("tap P2");
+        Assert.Equal(0, pm.p1notes[1].Scale);
+        Assert.Equal(6, Player.TotalHand);
+        Player.gamedeck.Add(Host.Asset<Card>("C4"));
+        Host.Do("press Draw");
+        Assert.Equal(6, Player.TotalHand);
+    }
+
+    [Fact]
+    public void ConcedeAndQuitLeaveTheClassicBoard()
+    {
+        Classic();
+        Host.Do("press Quit");
+        Assert.True(Application.quit);
+        Host.Do("press Concede");
+        Assert.False(Player.canplay);
+        Host.Do("wait 5");
+        Assert.Equal(0, Engine.scene);
+    }
+
+    [Fact]
+    public void SingleStaffIsDrawn()
+    {
+        Classic();
+        Pentagram only = Host.Asset<Pentagram>("Classic2");
+        Board.Pentagrams = new List<Pentagram> { only };
+        Board.DrawPentagram();
+        Assert.Same(only, Board.pentagram);
+    }
+
+    [Fact]
+    public void EitherCardOfATwoCardPileIsDrawn()
+    {
+        Card a = Host.Asset<Card>("C4"), b = Host.Asset<Card>("D4");
+        Classic();
+        CpuController cpu = Find<CpuController>("CPU");
+        var seen = new HashSet<Card>();
+        for (int i = 0; i < 40; i++)
+        {
+            cpu.gamedeck = new List<Card> { a, b };
+            cpu.HAND.Clear();
+            cpu.TotalHand = 0;
+            cpu.DrawFroMdeck();
+            seen.Add(cpu.HAND[0]);
+        }
+        Assert.Equal(2, seen.Count);
+
+        Match(Deck(Many(a, 5)));
+        Host.Do("press SkipDraw");
+        Place(a, "P1");
+        seen.Clear();
+        for (int i = 0; i < 40; i++)
+        {
+            Me.Deck = new List<Card> { a, b };
+            Me.DrawRest();
+            seen.Add(Me.Hand[4]);
+            Me.Hand.RemoveAt(4);
+            Me.HandAmount = 4;
+        }
+        Assert.Equal(2, seen.Count);
+    }
+}
