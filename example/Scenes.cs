@@ -82,6 +82,7 @@ public static partial class Host
 
     static void Menu()
     {
+        MainCamera(0);
         GameAdmnistration admin = Make("GameManager").AddComponent<GameAdmnistration>();
         admin.actualsong = Asset<Song>("Song1");
         admin.Playerdeck = Asset<Deck>("Deck1");
