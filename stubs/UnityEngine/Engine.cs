@@ -10,7 +10,7 @@ namespace UnityEngine
     public static class Engine
     {
         public const float frameTime = 0.05f;
-        public static float time;
+        internal static float time;
         public static int scene = -1;
         public static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> components = new List<Component>();
