@@ -83,9 +83,15 @@ public static partial class Host
         Print();
     }
 
+    // A button is on screen while its object and the menu holding it are active.
+    static IEnumerable<(string name, GameObject go, GameObject holder, System.Action click)> OnScreen()
+    {
+        return buttons.Where(b => b.go.activeSelf && (b.holder == null || b.holder.activeSelf));
+    }
+
     public static void Press(string name)
     {
-        var button = buttons.FirstOrDefault(b => b.name == name && b.go.activeSelf && (b.holder == null || b.holder.activeSelf));
+        var button = OnScreen().FirstOrDefault(b => b.name == name);
         if (button.go == null)
         {
             System.Console.WriteLine("no button " + name + " on screen");
@@ -141,7 +147,7 @@ public static partial class Host
             var cells = group.Select(s => (s.go.name, text: string.Join(" ", s.texts.Select(t => t.text).Where(t => t != "")))).Where(c => c.text != "");
             if (cells.Any()) System.Console.WriteLine(group.Key + ": " + string.Join(" | ", cells.Select(c => c.name + " " + c.text)));
         }
-        System.Console.WriteLine("buttons: " + string.Join(" ", buttons.Where(b => b.go.activeSelf && (b.holder == null || b.holder.activeSelf)).Select(b => b.name)));
+        System.Console.WriteLine("buttons: " + string.Join(" ", OnScreen().Select(b => b.name)));
         var anims = Engine.objects.Where(o => o.activeSelf && o.GetComponent<Animator>() != null)
             .Select(o => (o.name, set: parameters.Where(o.GetComponent<Animator>().GetBool).ToList())).Where(a => a.set.Any());
         System.Console.WriteLine("animators: " + string.Join(" ", anims.Select(a => a.name + "{" + string.Join(",", a.set) + "}")));
