@@ -122,6 +122,7 @@ public class playerInfo : MonoBehaviour
 		for (int i = 0; i < Hand.Count; i++)
 		{
 			Deck.Add(Hand[i]);
+			handUI[HandAmount-1].SetActive(false);
 			HandAmount--;
 		}
 		Hand.Clear();
@@ -223,6 +224,7 @@ public class playerInfo : MonoBehaviour
 		for (int i = 0; i < Hand.Count; i++)
 		{
 			Deck.Add(Hand[i]);
+			handUI[HandAmount-1].SetActive(false);
 			HandAmount--;
 		}
 		Hand.Clear();

@@ -74,6 +74,22 @@ public class MatchTests
     }
 
     [Fact]
+    public void DrawChangeAfterACompletedTargetShowsOnlyFiveSlots()
+    {
+        Match(Deck(Many(C4, 7).Concat(new[] { D4, E4, F4 }).ToArray()), Song(new[] { C4 }, new[] { Card('N', 10) }));
+        Host.Do("press SkipDraw");
+        Place(C4, "P1");
+        Assert.Equal(8, Me.HandAmount);
+        Host.Do("press EndTurn");
+        Host.Do("wait 20");
+        Host.Do("press DrawChange");
+        Assert.Equal(new[] { 1, 2, 3, 4, 5 }, Enumerable.Range(1, 8).Where(i => GameObject.Find("Card" + i) != null));
+        string[] names = { "DO", "RE", "MI", "FA" };
+        Assert.Equal(Me.Hand.Select(c => names[new[] { C4, D4, E4, F4 }.ToList().IndexOf(c)]),
+            Enumerable.Range(1, 5).Select(i => Find<CardInfo>("Card" + i).Scale.text));
+    }
+
+    [Fact]
     public void NoteThenEffectOnOwnSpace()
     {
         Match(Deck(C4, D4, E4, F4, Up2));
