@@ -96,7 +96,7 @@ public static partial class Host
         Animated(Button("Octaves", () => admin.Difficultychange(!admin.Diff)), '5');
         Animated(Button("Notation", settings.cambiocifrado), '6');
         Animated(Button("Play", () => scenes.ToScene(2)), '7');
-        Animated(Button("Classic", () => scenes.ToScene(3)), '8');
+        Animated(Button("Classic", () => { admin.gameObject.SetActive(false); scenes.ToScene(3); }), '8');
     }
 
     static Space[] Row(string group, string prefix, float y, bool collide, bool playerSide)

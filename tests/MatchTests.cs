@@ -21,7 +21,11 @@ public class MatchTests
     [Fact]
     public void MenuChoicesReachTheMatch()
     {
-        Match(null, null, "Song2", "Deck2", "Octaves");
+        Classic();
+        Host.Do("press Concede");
+        Host.Do("wait 5");
+        Host.Do("tap");
+        foreach (string button in new[] { "Song2", "Deck2", "Octaves", "Play" }) Host.Do("press " + button);
         SongManager song = Find<SongManager>("Objetivo");
         Assert.Same(Host.Asset<Song>("Song2"), song.actualsong);
         Assert.Same(Host.Asset<Deck>("Deck2"), Me.deck);
