@@ -42,7 +42,8 @@ namespace UnityEngine
             time += frameTime;
             foreach (Component c in Live()) if (!c.started) { c.started = true; Send(c, "Start"); }
             foreach (Component c in Live()) if (c.started) Send(c, "Update");
-            foreach (var inv in invokes.Where(i => i.at <= time).ToList())
+            // time is a float sum of frames; half a frame absorbs its rounding.
+            foreach (var inv in invokes.Where(i => i.at <= time + frameTime / 2).ToList())
             {
                 invokes.Remove(inv);
                 if (!inv.target.gameObject.destroyed) Send(inv.target, inv.method);
