@@ -206,7 +206,7 @@ public static partial class Host
 
         PlayerController me = Make("Player").AddComponent<PlayerController>();
         me.camera = MainCamera(11);
-        me.MYDECK = Asset<Deck>("Deck1");
+        me.MYDECK = Asset<Deck>("ClassicDeck");
         me.cardsbutton = new GameObject[8];
         for (int i = 0; i < 8; i++)
         {
@@ -219,7 +219,7 @@ public static partial class Host
         me.lay = 1 << boardLayer;
         me.menu = Pause(null);
         CpuController cpu = Make("CPU").AddComponent<CpuController>();
-        cpu.MYDECK = Asset<Deck>("Deck1");
+        cpu.MYDECK = Asset<Deck>("ClassicDeck");
         cpu.Space = pm.p2notes;
         gm.p1 = me;
         gm.P2 = cpu;

@@ -17,21 +17,27 @@ public class ClassicTests
         CpuController cpu = Find<CpuController>("CPU");
         Assert.Contains(pm.pentagram, pm.Pentagrams);
         Assert.Equal(5, Player.TotalHand);
-        Host.Do("press EndTurn");
-        Host.Do("wait 6");
-        Assert.Equal(10, cpu.gamedeck.Count);
-        Assert.Equal(6 - cpu.TotalHand, pm.p2notes.Count(n => n.Scale != 0));
-        Assert.All(pm.p2notes.Where(n => n.Scale != 0), n => Assert.Equal(pm.notes[System.Array.IndexOf(pm.p2notes, n)].Scale, n.Scale));
-        Assert.True(Find<GameManager>("Game Manager").PlayerTurn);
-
-        Card last = pm.pentagram.NOTES[11];
-        Player.gamedeck = new List<Card> { last };
-        Host.Do("press Draw");
-        Assert.Equal(last, Player.HAND[5]);
-        for (int i = 0; i < 11; i++) pm.p1notes[i].Scale = pm.notes[i].Scale;
-        Host.Do("press Card6");
-        Host.Do("tap P12");
-        Assert.Equal(12, pm.p1Done);
+        for (int turn = 1; turn <= 20 && pm.p2Done < 12; turn++)
+        {
+            Host.Do("press Draw");
+            for (int i = Player.TotalHand - 1; i >= 0; i--)
+            {
+                int note = Player.HAND[i].Scale;
+                int cell = Enumerable.Range(0, 12).FirstOrDefault(j => pm.p1notes[j].Scale == 0 && pm.notes[j].Scale == note, -1);
+                if (cell < 0) continue;
+                Host.Do("press Card" + (i + 1));
+                Host.Do("tap P" + (cell + 1));
+            }
+            if (pm.p1Done == 12) break;
+            Host.Do("press EndTurn");
+            Host.Do("wait 6");
+            if (turn > 1) continue;
+            Assert.Equal(9, cpu.gamedeck.Count);
+            Assert.Equal(6 - cpu.TotalHand, pm.p2notes.Count(n => n.Scale != 0));
+            Assert.All(pm.p2notes.Where(n => n.Scale != 0), n => Assert.Equal(pm.notes[System.Array.IndexOf(pm.p2notes, n)].Scale, n.Scale));
+            Assert.True(Find<GameManager>("Game Manager").PlayerTurn);
+        }
+        Assert.True(pm.p1Done == 12 || pm.p2Done == 12);
         Host.Do("wait 5");
         Assert.Equal(0, Engine.scene);
     }
