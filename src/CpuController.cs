@@ -83,24 +83,26 @@ public class CpuController : MonoBehaviour
 			CheckPhase();
 
 			// In the draw phase the computer draws, then places or changes after two seconds.
-			// Update runs every frame, so Invoke can be queued many times.
+			// Update runs every frame, so a call is queued only while none is pending, and what is
+			// pending is cancelled when the turn ends.
 			if(phase==2 )
 
 
 			{
 				GameManager Gm = GameObject.Find("Game Manager").GetComponent<GameManager>();
 				Gm.CPUDrawCard();
-				if (Step <= 1)
+				if (Step <= 1 && !IsInvoking())
 				{
 					Invoke("CanPlace",2);
 				}
-				if (Step>=2)
+				if (Step>=2 && !IsInvoking())
 				{
 					Invoke("CanChange",2);
 				}
 				if (!STD)
 				{
 				Gm.CpuEndTurn();
+				CancelInvoke();
 				}
 			}
 		}
@@ -133,10 +135,11 @@ public class CpuController : MonoBehaviour
 						Space[j].gameObject.GetComponent<CardInfo>().octave.text = HAND[i].octave.ToString();
 
 						Space[j].GetComponent<Image>().color =Color.white;
-						// Removing inside the loop shifts HAND, so the card after the removed one
-						// is skipped this pass.
+						// Removing inside the loop shifts HAND, so i steps back to the card that
+						// moved into its place.
 						HAND.Remove(HAND[i]);
 						TotalHand --;
+						i--;
 						OnHand =null;
 					break;
 					}

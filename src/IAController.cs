@@ -239,12 +239,11 @@ public class IAController : MonoBehaviour
                     // Only slots that are filled but wrong are candidates.
                     if (Controlador.P2Board[j].n != 0 && Controlador.P2Board[j].n != Obj.NOTES[j].Scale)
                     {
-                        if (myinfo.INHAND.Type != 'N')
+                        if (myinfo.INHAND.Type == 'N')
                         {
                             Debug.Log("reemplazo " + Controlador.P2Board[j].n + " por un " + myinfo.Hand[i].Scale);
-                            // This path also needs the slot's CardOnSpace to be null, so a slot
-                            // holding a card is never overwritten here.
-                            if (Controlador.P2Board[j].CardOnSpace == null)
+                            // Only a note card replaces, and only the card the slot holds.
+                            if (Controlador.P2Board[j].CardOnSpace != null)
                             {
                                 Controlador.P2Board[j].CardOnSpace = myinfo.INHAND;
                                 Controlador.P2Board[j].n = Controlador.P2Board[j].CardOnSpace.Scale;

@@ -30,12 +30,14 @@ public class ClassicTests
             }
             if (pm.p1Done == 12) break;
             Host.Do("press EndTurn");
-            Host.Do("wait 6");
+            Host.Do("wait 1");
+            Assert.True(Find<GameManager>("Game Manager").Player2Turn);
+            Host.Do("wait 3.2");
+            Assert.True(Find<GameManager>("Game Manager").PlayerTurn);
             if (turn > 1) continue;
             Assert.Equal(9, cpu.gamedeck.Count);
             Assert.Equal(6 - cpu.TotalHand, pm.p2notes.Count(n => n.Scale != 0));
             Assert.All(pm.p2notes.Where(n => n.Scale != 0), n => Assert.Equal(pm.notes[System.Array.IndexOf(pm.p2notes, n)].Scale, n.Scale));
-            Assert.True(Find<GameManager>("Game Manager").PlayerTurn);
         }
         Assert.True(pm.p1Done == 12 || pm.p2Done == 12);
         Host.Do("wait 5");

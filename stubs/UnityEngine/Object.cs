@@ -104,6 +104,16 @@ namespace UnityEngine
         {
             Engine.invokes.Add((this, methodName, Engine.time + time));
         }
+
+        public bool IsInvoking()
+        {
+            return Engine.invokes.Any(i => i.target == this);
+        }
+
+        public void CancelInvoke()
+        {
+            Engine.invokes.RemoveAll(i => i.target == this);
+        }
     }
 
     public class ScriptableObject : Object
