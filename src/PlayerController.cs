@@ -123,7 +123,6 @@ public class PlayerController : MonoBehaviour
         }
         else if (Full)
         {
-            Card donat = gamedeck[takecard];
             gamedeck.Remove(gamedeck[takecard]);
         }
     }
@@ -173,8 +172,6 @@ public class PlayerController : MonoBehaviour
         // Only colliders on the lay mask within Lengtray count as staff slots.
         if (Physics.Raycast(ray, out hit, Lengtray, lay))
         {
-            Transform target = hit.transform;
-
             if (OnHand != null)
             {
                 CheckSpaceinBoard(hit.collider.gameObject.GetComponent<Note>(), hit.collider.gameObject.GetComponent<CardInfo>());

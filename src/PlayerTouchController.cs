@@ -46,9 +46,8 @@ public class PlayerTouchController : MonoBehaviour
         //creo un rayo del  de la camara hacia alguna zona del juego 
         Ray ray = camera.ScreenPointToRay(Input.mousePosition);
         //uso el rayo para castear un rayo en la ESCENA que puedo usar para interactuar
-        if (Physics.Raycast(ray, out hit ,Lengtray,(int)lay))
+        if (Physics.Raycast(ray, out hit ,Lengtray,lay))
         {
-            Transform ObjectHit=  hit.transform;
             // A space is only acted on when a card is held; with no Space component PlaceCard gets
             // null.
             if (myinfo.INHAND != null )

@@ -40,7 +40,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Transform transform { get { return collider.transform; } }
     }
 
     public struct LayerMask
