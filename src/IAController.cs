@@ -273,8 +273,8 @@ public class IAController : MonoBehaviour
             }
         }
         process = 12;
-        ObjectiveConrtoller Object = GameObject.Find("Objetivo").GetComponent<ObjectiveConrtoller>();
-        Object.CheckDone(myinfo.player1);
+        ObjectiveConrtoller Objective = GameObject.Find("Objetivo").GetComponent<ObjectiveConrtoller>();
+        Objective.CheckDone(myinfo.player1);
     }
     public int[] emptySpace;
     public bool repeat;
@@ -328,8 +328,8 @@ public class IAController : MonoBehaviour
         }
         // Back to step 5 to look for another exact placement.
         process = 5;
-        ObjectiveConrtoller Object = GameObject.Find("Objetivo").GetComponent<ObjectiveConrtoller>();
-        Object.CheckDone(myinfo.player1);
+        ObjectiveConrtoller Objective = GameObject.Find("Objetivo").GetComponent<ObjectiveConrtoller>();
+        Objective.CheckDone(myinfo.player1);
     }
     /// <summary>
     /// Fills an empty slot with a note one or two semitones away from the target when no exact
@@ -443,8 +443,8 @@ public class IAController : MonoBehaviour
         }
         // Step 7 decides whether to run a second pass.
         process = 7;
-        ObjectiveConrtoller Object = GameObject.Find("Objetivo").GetComponent<ObjectiveConrtoller>();
-        Object.CheckDone(myinfo.player1);
+        ObjectiveConrtoller Objective = GameObject.Find("Objetivo").GetComponent<ObjectiveConrtoller>();
+        Objective.CheckDone(myinfo.player1);
     }
     /// <summary>
     /// Applies an effect card to a filled P2 slot, carrying into the next or previous octave.
@@ -549,8 +549,8 @@ public class IAController : MonoBehaviour
             }
         }
         process = 10;
-        ObjectiveConrtoller Object = GameObject.Find("Objetivo").GetComponent<ObjectiveConrtoller>();
-        Object.CheckDone(myinfo.player1);
+        ObjectiveConrtoller Objective = GameObject.Find("Objetivo").GetComponent<ObjectiveConrtoller>();
+        Objective.CheckDone(myinfo.player1);
     }
     /// <summary>
     /// Draws only with 5 or fewer cards; IADrawChange when no exact match is playable, IADrawRest
@@ -582,7 +582,7 @@ public class IAController : MonoBehaviour
     /// </summary>
     void EndTurn()
     {
-        SongManager Song = GameObject.Find("Objetivo").GetComponent<SongManager>();
+        SongManager song = GameObject.Find("Objetivo").GetComponent<SongManager>();
         myinfo.Canplay = false;
         myinfo.NormalDraw = false;
         DonePlacing = false;
@@ -591,15 +591,15 @@ public class IAController : MonoBehaviour
         repeat = false;
         ModifySelf = false;
         process = 0;
-        Song.EndTurn(false);
+        song.EndTurn(false);
     }
     /// <summary>
     /// Must match ObjectiveConrtoller.Scaletake so both boards show notes the same way.
     /// </summary>
     string Scaletake(int scale)
     {
-        setting Cifrado = GameObject.Find("Settings").GetComponent<setting>();
-        int cif = Cifrado.config.Cifrado;
+        setting conf = GameObject.Find("Settings").GetComponent<setting>();
+        int cif = conf.config.Cifrado;
         if (cif == 1)
         {
             switch (scale)

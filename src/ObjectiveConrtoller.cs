@@ -118,14 +118,14 @@ public class ObjectiveConrtoller : MonoBehaviour
     /// </summary>
     void NextObj()
     {
-        SongManager Song = gameObject.GetComponent<SongManager>();
-        Octaves = Song.OctavesDiff;
+        SongManager song = gameObject.GetComponent<SongManager>();
+        Octaves = song.OctavesDiff;
             
 
-        if (ActualOBJ < Song.Obj.Count)
+        if (ActualOBJ < song.Obj.Count)
         {
            
-            OBJ = Song.Obj[ActualOBJ];
+            OBJ = song.Obj[ActualOBJ];
             ActualOBJ++;
         }
         else
@@ -173,8 +173,8 @@ public class ObjectiveConrtoller : MonoBehaviour
     /// </summary>
     string Scaletake(int scale)
     {
-        setting Cifrado = GameObject.Find("Settings").GetComponent<setting>();
-        int cif = Cifrado.config.Cifrado;
+        setting conf = GameObject.Find("Settings").GetComponent<setting>();
+        int cif = conf.config.Cifrado;
         if (cif == 1)
         {
             switch (scale)

@@ -102,8 +102,8 @@ public class pentagramManager : MonoBehaviour
         done = 0;
         if (p1Done >= 12)
         {
-            GameManager canvaent = gameObject.GetComponent<GameManager>();
-            canvaent.EndGame(p1Done, p2Done);
+            GameManager gm = gameObject.GetComponent<GameManager>();
+            gm.EndGame(p1Done, p2Done);
         }
     }
     public void p2CheckPentagram()
@@ -120,8 +120,8 @@ public class pentagramManager : MonoBehaviour
         done = 0;
         if (p2Done >= 12)
         {
-            GameManager canvaent = gameObject.GetComponent<GameManager>();
-            canvaent.EndGame(p1Done, p2Done);
+            GameManager gm = gameObject.GetComponent<GameManager>();
+            gm.EndGame(p1Done, p2Done);
         }
     }
 }
