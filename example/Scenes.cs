@@ -132,7 +132,7 @@ public static partial class Host
         playerInfo me = player.AddComponent<playerInfo>();
         me.player1 = true;
         me.handUI = new GameObject[8];
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < me.handUI.Length; i++)
         {
             int slot = i;
             GameObject card = Make("Card" + (i + 1), active: false);
@@ -208,7 +208,7 @@ public static partial class Host
         me.camera = MainCamera(11);
         me.MYDECK = Asset<Deck>("ClassicDeck");
         me.cardsbutton = new GameObject[8];
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < me.cardsbutton.Length; i++)
         {
             int slot = i;
             me.cardsbutton[i] = Make("Card" + (i + 1), active: false);
